@@ -19,6 +19,7 @@ public class GUIClickEventReceiver : MonoBehaviour
 	public void Start(){
 		// Cached once here so the menu cases in OnClick can call it without a lookup per click.
 		nguiManager = NGUIManager.instance;
+		playerCar = GameObject.FindWithTag("Player");
 	}
 	
 	/// <summary>

@@ -1,0 +1,7 @@
+/// <summary>
+/// The in-game GUI states that GUIManager can show.
+/// </summary>
+public enum GUIState
+{
+	EndGame
+}
