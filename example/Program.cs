@@ -8,8 +8,8 @@ public static class MenuScene
 {
 	public static GameObject[] panels;
 	public static GameObject[] maps;
-	public static GUIClickEventReceiver menuButton;
-	public static GameObject tuto;
+	static GUIClickEventReceiver menuButton;
+	static GameObject tuto;
 
 	static GameObject make(string name, GameObject parent, string tag = "Untagged", bool active = true)
 	{
